@@ -324,9 +324,9 @@ namespace SYS.Cmn
                 DateTime.Parse(date);
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                throw ex;
+                return false;
             }
         }
 
@@ -337,9 +337,9 @@ namespace SYS.Cmn
                 decimal.Parse(money);
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                throw ex;
+                return false;
             }
         }
 
@@ -392,7 +392,7 @@ namespace SYS.Cmn
             string strNewValue;
             try
             {
-                strNewValue = oldValue.ToString("yyyy-MM-dd hh:mm:ss");
+                strNewValue = oldValue.ToString("yyyy-MM-dd HH:mm:ss");
             }
             catch
             {
@@ -1233,7 +1233,7 @@ namespace SYS.Cmn
                     if (spUnitRate != "")
                     {
                         string sUnitRate = GetUnitRateToJsonString(spUnitRate);
-                        iUnitRateList = JavaScriptConvert.DeserializeObject<List<Model.SysPubvar.modProductNumunit>>(sUnitRate);
+                        iUnitRateList = JsonConvert.DeserializeObject<List<Model.SysPubvar.modProductNumunit>>(sUnitRate);
                     }
                     string vShowUnitNum = "";
                     //递归取显示值
@@ -1289,7 +1289,7 @@ namespace SYS.Cmn
                 {
                     spUnitToNext = spUnitRateList[spUnitIndex - 2].UnitName;
                     //递归
-                    vShowUnitNum += GetProductMaxUnitNumber_Recursive(spUnitRateList, spUnitToNext, spUnitNum2, vShowUnitNum);
+                    vShowUnitNum = GetProductMaxUnitNumber_Recursive(spUnitRateList, spUnitToNext, spUnitNum2, vShowUnitNum);
                 }
                 else
                 {
@@ -1366,7 +1366,7 @@ namespace SYS.Cmn
                             {
                                 if (spUnitNum2 > spUnitNum)
                                 {
-                                    GetProductMaxUnitNumber_Recursive(spUnitRateList, spUnitToNext, spUnitNum2, vShowUnitNum);
+                                    return GetProductMaxUnitNumber_Recursive(spUnitRateList, spUnitToNext, spUnitNum2, vShowUnitNum);
                                 }
                             }
                         }
@@ -1431,7 +1431,7 @@ namespace SYS.Cmn
                     if (spUnitRate != "")
                     {
                         string sUnitRate = GetUnitRateToJsonString(spUnitRate);
-                        iUnitRateList = JavaScriptConvert.DeserializeObject<List<Model.SysPubvar.modProductNumunit>>(sUnitRate);
+                        iUnitRateList = JsonConvert.DeserializeObject<List<Model.SysPubvar.modProductNumunit>>(sUnitRate);
                     }
                     string vShowUnitNum = "";
                     //递归取显示值
@@ -1487,7 +1487,7 @@ namespace SYS.Cmn
                 {
                     spUnitToNext = spUnitRateList[spUnitIndex - 2].UnitName;
                     //递归
-                    vShowUnitNum += GetProductMaxUnitNumber_RecursiveTwo(spUnitRateList, spUnitToNext, spUnitNum2, vShowUnitNum);
+                    vShowUnitNum = GetProductMaxUnitNumber_RecursiveTwo(spUnitRateList, spUnitToNext, spUnitNum2, vShowUnitNum);
                 }
                 else
                 {
@@ -1564,7 +1564,7 @@ namespace SYS.Cmn
                             {
                                 if (spUnitNum2 > spUnitNum)
                                 {
-                                    GetProductMaxUnitNumber_RecursiveTwo(spUnitRateList, spUnitToNext, spUnitNum2, vShowUnitNum);
+                                    return GetProductMaxUnitNumber_RecursiveTwo(spUnitRateList, spUnitToNext, spUnitNum2, vShowUnitNum);
                                 }
                             }
                         }
@@ -2132,7 +2132,7 @@ namespace SYS.Cmn
             //转换Json成为集合的格式
             IList<Model.SysPubvar.modProductNumunit> iUnitRateList = null;
             {
-                iUnitRateList = JavaScriptConvert.DeserializeObject<List<Model.SysPubvar.modProductNumunit>>(sUnitRate);
+                iUnitRateList = JsonConvert.DeserializeObject<List<Model.SysPubvar.modProductNumunit>>(sUnitRate);
             }
 
             int spUnitIndex = 0; //当前单位的索引值
@@ -2177,7 +2177,7 @@ namespace SYS.Cmn
             //转换Json成为集合的格式
             IList<Model.SysPubvar.modProductNumunit> iUnitRateList = null;
             {
-                iUnitRateList = JavaScriptConvert.DeserializeObject<List<Model.SysPubvar.modProductNumunit>>(sUnitRate);
+                iUnitRateList = JsonConvert.DeserializeObject<List<Model.SysPubvar.modProductNumunit>>(sUnitRate);
             }
 
             int spUnitIndex = 0; //当前单位的索引值

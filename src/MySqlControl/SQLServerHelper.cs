@@ -1,0 +1,84 @@
+using System;
+using System.Configuration;
+using System.Data;
+using MySql.Data.MySqlClient;
+
+namespace SYS.Cmn.MySqlControl
+{
+    /// <summary>
+    /// MySQL数据库访问类(连接字符串取appSettings的MySqlConnString)
+    /// </summary>
+    public class SQLServerHelper
+    {
+        /// <summary>
+        /// 数据库连接字符串
+        /// </summary>
+        private static string connectionString = ConfigurationManager.AppSettings["MySqlConnString"];
+
+        #region 执行查询
+        /// <summary>
+        /// 执行查询语句，返回DataSet
+        /// </summary>
+        /// <param name="SQLString">查询语句</param>
+        /// <returns>DataSet</returns>
+        public static DataSet Query(string SQLString)
+        {
+            using (MySqlConnection connection = new MySqlConnection(connectionString))
+            {
+                DataSet ds = new DataSet();
+                new MySqlDataAdapter(SQLString, connection).Fill(ds, "ds");
+                return ds;
+            }
+        }
+
+        /// <summary>
+        /// 执行查询语句，返回DataTable
+        /// </summary>
+        /// <param name="SQLString">查询语句</param>
+        /// <returns>DataTable</returns>
+        public static DataTable Query_DataTable(string SQLString)
+        {
+            return Query(SQLString).Tables[0];
+        }
+        #endregion
+
+        #region 系统自动订单编号
+        /// <summary>
+        /// 取得下一个单据编号：前缀+公司+仓库+五位流水号，编号类型不存在时返回""
+        /// </summary>
+        /// <param name="paraid">编号类型</param>
+        /// <param name="paraCompanyName">公司</param>
+        /// <param name="parastorage">仓库</param>
+        /// <returns>单据编号</returns>
+        public static string Getispara(string paraid, string paraCompanyName, string parastorage)
+        {
+            using (MySqlConnection connection = new MySqlConnection(connectionString))
+            using (MySqlCommand cmd = new MySqlCommand("select ParaPrefix,ParaNo from tab_ispara where ParaID=@ParaID", connection))
+            {
+                cmd.Parameters.AddWithValue("@ParaID", paraid);
+                connection.Open();
+                using (MySqlDataReader reader = cmd.ExecuteReader())
+                {
+                    if (!reader.Read()) return "";
+                    return reader["ParaPrefix"].ToString() + paraCompanyName + parastorage + Util.AddZero(Convert.ToInt32(reader["ParaNo"]) + 1, 5);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 单据编号已使用，流水号加1
+        /// </summary>
+        /// <param name="typeNo">编号类型</param>
+        public static void Updateispara(string typeNo)
+        {
+            using (MySqlConnection connection = new MySqlConnection(connectionString))
+            using (MySqlCommand cmd = new MySqlCommand("update tab_ispara set ParaNo=ParaNo+1 where ParaID=@ParaID", connection))
+            {
+                cmd.Parameters.AddWithValue("@ParaID", typeNo);
+                connection.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+        #endregion
+    }
+}
