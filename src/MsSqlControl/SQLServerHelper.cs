@@ -1,4 +1,3 @@
-using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
@@ -42,17 +41,7 @@ namespace SYS.Cmn.MsSqlControl
         /// <returns>单据编号</returns>
         public static string Getispara(string paraid, string paraCompanyName, string parastorage)
         {
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand("select ParaPrefix,ParaNo from tab_ispara where ParaID=@ParaID", connection))
-            {
-                cmd.Parameters.AddWithValue("@ParaID", paraid);
-                connection.Open();
-                using (SqlDataReader reader = cmd.ExecuteReader())
-                {
-                    if (!reader.Read()) return "";
-                    return reader["ParaPrefix"].ToString() + paraCompanyName + parastorage + Util.AddZero(Convert.ToInt32(reader["ParaNo"]) + 1, 5);
-                }
-            }
+            return IsparaNumber.GetNext(new SqlConnection(connectionString), paraid, paraCompanyName, parastorage);
         }
 
         /// <summary>
@@ -61,13 +50,7 @@ namespace SYS.Cmn.MsSqlControl
         /// <param name="typeNo">编号类型</param>
         public static void Updateispara(string typeNo)
         {
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand("update tab_ispara set ParaNo=ParaNo+1 where ParaID=@ParaID", connection))
-            {
-                cmd.Parameters.AddWithValue("@ParaID", typeNo);
-                connection.Open();
-                cmd.ExecuteNonQuery();
-            }
+            IsparaNumber.Take(new SqlConnection(connectionString), typeNo);
         }
         #endregion
     }

@@ -1,4 +1,3 @@
-using System;
 using System.Configuration;
 using System.Data;
 using MySql.Data.MySqlClient;
@@ -52,17 +51,7 @@ namespace SYS.Cmn.MySqlControl
         /// <returns>单据编号</returns>
         public static string Getispara(string paraid, string paraCompanyName, string parastorage)
         {
-            using (MySqlConnection connection = new MySqlConnection(connectionString))
-            using (MySqlCommand cmd = new MySqlCommand("select ParaPrefix,ParaNo from tab_ispara where ParaID=@ParaID", connection))
-            {
-                cmd.Parameters.AddWithValue("@ParaID", paraid);
-                connection.Open();
-                using (MySqlDataReader reader = cmd.ExecuteReader())
-                {
-                    if (!reader.Read()) return "";
-                    return reader["ParaPrefix"].ToString() + paraCompanyName + parastorage + Util.AddZero(Convert.ToInt32(reader["ParaNo"]) + 1, 5);
-                }
-            }
+            return IsparaNumber.GetNext(new MySqlConnection(connectionString), paraid, paraCompanyName, parastorage);
         }
 
         /// <summary>
@@ -71,13 +60,7 @@ namespace SYS.Cmn.MySqlControl
         /// <param name="typeNo">编号类型</param>
         public static void Updateispara(string typeNo)
         {
-            using (MySqlConnection connection = new MySqlConnection(connectionString))
-            using (MySqlCommand cmd = new MySqlCommand("update tab_ispara set ParaNo=ParaNo+1 where ParaID=@ParaID", connection))
-            {
-                cmd.Parameters.AddWithValue("@ParaID", typeNo);
-                connection.Open();
-                cmd.ExecuteNonQuery();
-            }
+            IsparaNumber.Take(new MySqlConnection(connectionString), typeNo);
         }
         #endregion
     }
