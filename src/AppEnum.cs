@@ -785,27 +785,27 @@ namespace SYS.Cmn
             /// 销售订单
             /// </summary>
             [Description("销售订单")]
-            ShipmentOrderQuery = 107,
+            ShipmentOrderQuery = 113,
             /// <summary>
             /// 销售订单新增
             /// </summary>
             [Description("销售订单新增")]
-            ShipmentOrderAdd = 108,
+            ShipmentOrderAdd = 114,
             /// <summary>
             /// 销售订单修改
             /// </summary>
             [Description("销售订单修改")]
-            ShipmentOrderUpdate = 109,
+            ShipmentOrderUpdate = 115,
             /// <summary>
             /// 销售订单打印
             /// </summary>
             [Description("销售订单打印")]
-            ShipmentOrderPrint = 110,
+            ShipmentOrderPrint = 116,
             /// <summary>
             /// 销售订单删除
             /// </summary>
             [Description("销售订单删除")]
-            ShipmentOrderDel = 111,
+            ShipmentOrderDel = 117,
             #endregion
 
 

@@ -36,8 +36,8 @@ namespace SYS.Cmn
 			new string[] { "Z", "磔,债,c,带,崭,zào,札,扎,zá,どè,zǎn,здравствуйте,zūn,遵,尊,zuó,zuō,昨,zuǒ,作,zuò,Zuǒ,左,"} };
 
         /// <summary>
-        /// Shared by every call and handed back by Convert, so a later call clears and refills the
-        /// list a caller already holds.
+        /// Shared by every call; Convert hands back a copy, so a later call leaves the list a
+        /// caller already holds alone.
         /// </summary>
         private static List<string> getWords = new List<string>();
 		/// <summary>
@@ -154,7 +154,7 @@ namespace SYS.Cmn
 				}
 			}
 			
-			return getWords;
+			return new List<string>(getWords);
 		}
 
 		//在其自身对象将集合数据状态做出更改

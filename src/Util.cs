@@ -19,10 +19,13 @@ namespace SYS.Cmn
     /// </summary>
     public class Util
     {
+        [ThreadStatic]
         private static byte[] skey;
+        [ThreadStatic]
         private static byte[] siv;
-        private static string key = "DES_KEY_PLACEHOLDER";
+        private static string key = ConfigurationManager.AppSettings["DesKey"];
         private static Random random = null;
+        [ThreadStatic]
         private static HashAlgorithm _Hash = null;
 
         #region 构造函数
@@ -861,7 +864,8 @@ namespace SYS.Cmn
             else
                 SetHashInstance(byteHashType);
 
-            if (strSaltValue.Trim() == String.Empty)
+            bool newSalt = strSaltValue.Trim() == String.Empty;
+            if (newSalt)
                 strSaltValue = CreateSalt();
 
             ////添加SaltValue和OriginalString字符串串联  
@@ -870,8 +874,8 @@ namespace SYS.Cmn
             //计算散列对象的哈希值
             byte[] output = _Hash.ComputeHash(input);
 
-            //将哈希值返回  
-            return Convert.ToBase64String(output);
+            //将哈希值返回，新生成的SaltValue放在哈希值前面，以便校验
+            return (newSalt ? strSaltValue : "") + Convert.ToBase64String(output);
 
         }
 
@@ -1685,17 +1689,17 @@ namespace SYS.Cmn
                 {
                     if (i < 1)
                     {
-                        if (vNum > 1)
+                        if (vNum >= 1)
                             strReturnValue = Convert.ToInt32(vNum) + lstNumunt[i];
                     }
                     else
                     {
-                        if (vNum * Convert.ToDouble(lstTmpArray[i]) > 1)
+                        if (vNum * Convert.ToDouble(lstTmpArray[i]) >= 1)
                         {
                             strReturnValue += Convert.ToInt32(ConvertTwoDot(vNum % 1) * Convert.ToDouble(lstTmpArray[i])) + lstNumunt[i];
                         }
                     }
-                    vNum = ConvertTwoDot(vNum % 1);
+                    vNum = ConvertTwoDot((i < 1 ? vNum : vNum * Convert.ToDouble(lstTmpArray[i])) % 1);
                 }
             }
             catch (Exception)
@@ -1992,7 +1996,7 @@ namespace SYS.Cmn
             //返回值
             string strReturnValue = "";
             string strSafeValue = MySql.Data.MySqlClient.MySqlHelper.EscapeString(QFieldValue);
-            string strSql = "select  convert (concat('" + strSafeValue + "_', ifNULL(substring(MAX(" + QuoteIdentifier(FieldName) + ")," + (QFieldValue.Length + 2) + "," + strLen.ToString() + ")+1,'1') ) USING utf8 ) as No  from " + QuoteIdentifier(TabName) + " where ReceiveID like '" + strSafeValue + "_%'";
+            string strSql = "select  convert (concat('" + strSafeValue + "_', ifNULL(substring(MAX(" + QuoteIdentifier(FieldName) + ")," + (QFieldValue.Length + 2) + "," + strLen.ToString() + ")+1,'1') ) USING utf8 ) as No  from " + QuoteIdentifier(TabName) + " where " + QuoteIdentifier(QFieldName) + " like '" + strSafeValue + "_%'";
             System.Data.DataTable dtmp = Cmn.MySqlControl.SQLServerHelper.Query_DataTable(strSql);
             strReturnValue = dtmp.Rows[0]["No"].ToString();
             Cmn.DataClear.clearDTDS(dtmp);

@@ -38,15 +38,15 @@ public class DatabaseTests
     }
 
     [Fact]
-    public void GetNoGivesTheNextReceiveId()
+    public void GetNoGivesTheNextNumber()
     {
         using (MySqlConnection conn = new MySqlConnection(ConfigurationManager.AppSettings["MySqlConnString"]))
         {
             conn.Open();
-            new MySqlCommand("drop table if exists tab_getno_test; create table tab_getno_test (ReceiveID varchar(50));", conn).ExecuteNonQuery();
-            Assert.Equal("RK_1", Util.GetNo("tab_getno_test", "ReceiveID", "ReceiveID", "RK", 4));
+            new MySqlCommand("drop table if exists tab_getno_test; create table tab_getno_test (OrderNo varchar(50));", conn).ExecuteNonQuery();
+            Assert.Equal("RK_1", Util.GetNo("tab_getno_test", "OrderNo", "OrderNo", "RK", 4));
             new MySqlCommand("insert into tab_getno_test values ('RK_0001'), ('RK_0009'), ('PK_0050');", conn).ExecuteNonQuery();
-            Assert.Equal("RK_10", Util.GetNo("tab_getno_test", "ReceiveID", "ReceiveID", "RK", 4));
+            Assert.Equal("RK_10", Util.GetNo("tab_getno_test", "OrderNo", "OrderNo", "RK", 4));
         }
     }
 }

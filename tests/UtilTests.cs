@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Configuration;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using SYS.Cmn;
@@ -61,6 +63,8 @@ public class UtilTests
         Assert.NotEqual(secret, Util.EncryptString("库存123", ""));
         Assert.Equal("库存123", Util.DecryptString(secret, "12345678"));
         Assert.Equal("库存123", Util.DecryptString(Util.EncryptString("库存123", ""), ""));
+        // The default key is the DesKey setting.
+        Assert.Equal(Util.EncryptString("库存123", ConfigurationManager.AppSettings["DesKey"]), Util.EncryptString("库存123", ""));
     }
 
     [Fact]
@@ -72,6 +76,10 @@ public class UtilTests
         Assert.NotEqual(Util.CreateHash("pwd", Util.PDSAHashType.MD5, "salt"), Util.CreateHash("pwd", Util.PDSAHashType.SHA1, "salt"));
         // An empty salt is replaced by a random one.
         Assert.NotEqual(Util.CreateHash("pwd", Util.PDSAHashType.MD5, ""), Util.CreateHash("pwd", Util.PDSAHashType.MD5, ""));
+        // The random salt leads the result, so the hash can be checked again.
+        string salted = Util.CreateHash("pwd", Util.PDSAHashType.MD5, "");
+        string salt = salted.Substring(0, Util.CreateSalt().Length);
+        Assert.Equal(salt + Util.CreateHash("pwd", Util.PDSAHashType.MD5, salt), salted);
     }
 
     [Fact]
@@ -94,6 +102,9 @@ public class UtilTests
         Assert.Equal("", Util.GetProductMinCount(Rate, "", "2"));
         Assert.Equal("箱_120&盒_12&只_1", Util.GetNumuntToMinstr(Rate));
         Assert.Equal("盒", Util.GetMaxNumunitByRate("盒_1|只_6"));
+        Assert.Equal("1箱", Util.GetProductsUnitNumber(Rate, "120", "个"));
+        Assert.Equal("2盒", Util.GetProductsUnitNumber(Rate, "24", "个"));
+        Assert.Equal("2箱1盒1只", Util.GetProductsUnitNumber(Rate, "253", "个"));
     }
 
     [Fact]
@@ -147,5 +158,8 @@ public class UtilTests
         Assert.Equal("用户登录", list[0]);
         Assert.Equal("业务操作", AppEnum.GetSysLog(AppEnum.SysLog.Operation));
         Assert.Equal("UNKNOWN", AppEnum.GetSysLog(5));
+        // Each right has a value of its own.
+        int[] rights = (int[])Enum.GetValues(typeof(AppEnum.Privilege));
+        Assert.Equal(rights.Length, rights.Distinct().Count());
     }
 }
