@@ -493,13 +493,13 @@ namespace SYS.Cmn
         {
             if (obj is DBNull)
             {
-                return -999999;
+                return AppConst.IntNull;
             }
             else
             {
                 if (obj.ToString().Trim() == string.Empty)
                 {
-                    return -999999;
+                    return AppConst.IntNull;
                 }
                 else
                 {
@@ -517,13 +517,13 @@ namespace SYS.Cmn
         {
             if (obj is DBNull)
             {
-                return -999999;
+                return AppConst.DecimalNull;
             }
             else
             {
                 if (obj.ToString().Trim() == string.Empty)
                 {
-                    return -999999;
+                    return AppConst.DecimalNull;
                 }
                 else
                 {
