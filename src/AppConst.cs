@@ -44,7 +44,7 @@ namespace SYS.Cmn
         /// <summary>
         /// decimal Null
         /// </summary>
-        public static readonly decimal DecimalNull=(decimal)IntNull;
+        public static readonly decimal DecimalNull=IntNull;
 
 
         /// <summary>

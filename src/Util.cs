@@ -50,21 +50,21 @@ namespace SYS.Cmn
             decimal ProductsBreakpointMax = new decimal(0.0000);
             decimal ProductsBreakpointMin = new decimal(0.0000);
 
-            string strPriceFormula = strFomula.ToString().Trim();
+            string strPriceFormula = strFomula.Trim();
             string[] strPriceFormulaArray = strPriceFormula.Split(';');
             for (int X = 0; X < strPriceFormulaArray.Length; X++)
             {
-                if (strPriceFormulaArray[X].ToString().Trim() != "")
+                if (strPriceFormulaArray[X].Trim() != "")
                 {
                     string[] strFormula;
-                    string str = strPriceFormulaArray[X].ToString().Trim();
+                    string str = strPriceFormulaArray[X].Trim();
                     strFormula = str.Split(',');
                     //获取价格
-                    if (Util.IsMoney(strFormula[0].ToString().Trim().Replace("x=", "").Trim()))
-                        unitPriceTemp = Convert.ToDecimal(strFormula[0].ToString().Trim().Replace("x=", "").Trim());
+                    if (Util.IsMoney(strFormula[0].Trim().Replace("x=", "").Trim()))
+                        unitPriceTemp = Convert.ToDecimal(strFormula[0].Trim().Replace("x=", "").Trim());
 
                     string[] str2;
-                    string str1 = strFormula[1].ToString().Trim();
+                    string str1 = strFormula[1].Trim();
                     str2 = str1.Split('&');
 
                     //单位起订量大于设置的值时取设置的值
@@ -988,7 +988,7 @@ namespace SYS.Cmn
             {
                 string[] splitbagezi = splitbage[lastnum - 1].Split('_');
                 numvalue += (Convert.ToDouble(quantity) * Convert.ToDouble(splitbagezi[1]));
-                blnqiut = (splitbagezi[0].ToString()) == Units ? false : true;
+                blnqiut = splitbagezi[0] != Units;
                 lastnum--;
             }
             return Convert.ToString(System.Math.Round((Convert.ToDouble(Actual_price) * numvalue), 2));
@@ -1228,7 +1228,7 @@ namespace SYS.Cmn
                 if (spSaleNum < 0)
                 {
                     strFuhao = "-";//正负值
-                    spSaleNum = Convert.ToInt32(Math.Abs(spSaleNum));
+                    spSaleNum = Math.Abs(spSaleNum);
                 }
 
                 if (spSaleNum > 0)
@@ -1288,7 +1288,7 @@ namespace SYS.Cmn
 
             if (spUnitNum2 % spUnitNum == 0)
             {
-                spUnitNum2 = (int)Convert.ToDouble(spUnitNum2 / spUnitNum);
+                spUnitNum2 = spUnitNum2 / spUnitNum;
                 if (spUnitIndex > 1)
                 {
                     spUnitToNext = spUnitRateList[spUnitIndex - 2].UnitName;
@@ -1315,7 +1315,7 @@ namespace SYS.Cmn
                     {
                         if (spUnitNum2 == spUnitNum)
                         {
-                            spUnitNum2 = (int)Convert.ToDouble(spUnitNum2 / spUnitNum);
+                            spUnitNum2 = spUnitNum2 / spUnitNum;
                             if (vShowUnitNum == "")
                             {
                                 if (i > 0)
@@ -1363,7 +1363,7 @@ namespace SYS.Cmn
                             }
                             //下一个单位名称
                             spUnitToNext = spUnitRateList[i - 1].UnitName;
-                            spUnitNum2 = (int)Convert.ToDouble(spUnitNum2 / spUnitNum);
+                            spUnitNum2 = spUnitNum2 / spUnitNum;
                             spUnitNum = (int)Convert.ToDouble(spUnitRateList[i - 1].UnitNum);
 
                             if (spUnitIndex - 1 > 1)
@@ -1426,7 +1426,7 @@ namespace SYS.Cmn
                 if (spSaleNum < 0)
                 {
                     strFuhao = "-";//正负值
-                    spSaleNum = Convert.ToInt32(Math.Abs(spSaleNum));
+                    spSaleNum = Math.Abs(spSaleNum);
                 }
 
                 if (spSaleNum > 0)
@@ -1486,7 +1486,7 @@ namespace SYS.Cmn
 
             if (spUnitNum2 % spUnitNum == 0)
             {
-                spUnitNum2 = (int)Convert.ToDouble(spUnitNum2 / spUnitNum);
+                spUnitNum2 = spUnitNum2 / spUnitNum;
                 if (spUnitIndex > 1)
                 {
                     spUnitToNext = spUnitRateList[spUnitIndex - 2].UnitName;
@@ -1513,7 +1513,7 @@ namespace SYS.Cmn
                     {
                         if (spUnitNum2 == spUnitNum)
                         {
-                            spUnitNum2 = (int)Convert.ToDouble(spUnitNum2 / spUnitNum);
+                            spUnitNum2 = spUnitNum2 / spUnitNum;
                             if (vShowUnitNum == "")
                             {
                                 if (i > 0)
@@ -1561,7 +1561,7 @@ namespace SYS.Cmn
                             }
                             //下一个单位名称
                             spUnitToNext = spUnitRateList[i - 1].UnitName;
-                            spUnitNum2 = (int)Convert.ToDouble(spUnitNum2 / spUnitNum);
+                            spUnitNum2 = spUnitNum2 / spUnitNum;
                             spUnitNum = (int)Convert.ToDouble(spUnitRateList[i - 1].UnitNum);
 
                             if (spUnitIndex - 1 > 1)
@@ -1974,7 +1974,7 @@ namespace SYS.Cmn
                 for (int i = 0; i < strArray.Length; i++)
                 {
                     string[] splitUnit = strArray[i].Split('_');
-                    strReturnValue = strReturnValue + " " + (blncheck ? splitUnit[0].ToString() : splitUnit[1].ToString());
+                    strReturnValue = strReturnValue + " " + (blncheck ? splitUnit[0] : splitUnit[1]);
                 }
             }
             return strReturnValue;
@@ -2284,7 +2284,7 @@ namespace SYS.Cmn
             //先拆表达式
             string[] ratesArray = rate.Split('|');
             string[] nnUnit = ratesArray[0].Split('_');
-            result = nnUnit[0].ToString();//最大单位
+            result = nnUnit[0];//最大单位
 
 
             return result;
@@ -2299,10 +2299,10 @@ namespace SYS.Cmn
             string result = "";
             string[] ratesArray = priceStr.Split('|');
             string[] nnUnit = ratesArray[0].Split('_');
-            result = nnUnit[1].ToString();//最大单位
+            result = nnUnit[1];//最大单位
 
 
-            return result.ToString();
+            return result;
         }
         /// <summary>
         /// 统计商品指定的单位(如：统计箱的总数量)
