@@ -73,15 +73,13 @@ namespace SYS.Cmn
 
                     foreach (string str1 in getWords)
 					{
-						string a1 = str1;
-						string arrn = a1 + sarray[i].ToString();
+						string arrn = str1 + sarray[i].ToString();
                         getValue.Add(arrn);
 					}
 					GetValue(getValue);
                     if (getWords.Count == 0)
 					{
-						string po = sarray[i].ToString();
-                        getWords.Add(po);
+                        getWords.Add(sarray[i].ToString());
 					}
 				}
 				else//汉字
@@ -93,7 +91,6 @@ namespace SYS.Cmn
 					// combination.
 					if (16 <= ff && ff <= 87)//首字母表有具体的文字范围（内详）
 					{
-                        bool yes = false;
 						for (int j = 0; j < _Allhz.Length; j++)
 						{
 							if (_Allhz[j][1].IndexOf(sarray[i]) != -1)
@@ -101,8 +98,7 @@ namespace SYS.Cmn
 								//将文字转换
 								if (i == 0)
 								{
-									string a = _Allhz[j][0];
-                                    getWords.Add(a);
+                                    getWords.Add(_Allhz[j][0]);
 								}
 								else
 								{
@@ -115,16 +111,14 @@ namespace SYS.Cmn
 										getValue.Clear();
                                         foreach (string str2 in getWords)
 										{
-											string a = str2;
-											string arrn = a + _Allhz[j][0];
+											string arrn = str2 + _Allhz[j][0];
                                             getValue.Add(arrn);
 										}
 
 										getValues.Clear();
                                         foreach (string str1 in getWords)
 										{
-											string s1 = str1;
-											getValues.Add(s1);
+											getValues.Add(str1);
 										}
 										//自身对象的getWords集合清空并将回调集合数据赋值给getWords
 										GetValue(getValue);
@@ -134,18 +128,15 @@ namespace SYS.Cmn
 									{
 										foreach (string str1 in getValues)
 										{
-											string a1 = str1;
-											string arrn = a1 + _Allhz[j][0];
+											string arrn = str1 + _Allhz[j][0];
 											getValue.Add(arrn);
 										}
 										//在其自身对象只进行回调集合赋值
 										GetValue(getValue);
 									}
 								}
-                                yes = true;
 							}
 						}
-                        if (!yes) { }
                     }
 					else
 					{
@@ -163,8 +154,7 @@ namespace SYS.Cmn
             getWords.Clear();
             foreach (string str in getValue)
 			{
-				string s = str;
-                getWords.Add(s);
+                getWords.Add(str);
 			}
 		}
 	}

@@ -120,8 +120,7 @@ namespace SYS.Cmn
         {
 
             string strValueshow = System.Math.Round(Convert.ToDouble(strValue), 3).ToString("0.000");
-            double numvalue = Convert.ToDouble(strValueshow);
-            return numvalue;
+            return Convert.ToDouble(strValueshow);
         }
 
         /// <summary>
@@ -132,8 +131,7 @@ namespace SYS.Cmn
         public static string ShowProduct_Price(object strValue)
         {
 
-            string strValueshow = System.Math.Round(Convert.ToDouble(strValue), 3).ToString("0.000");
-            return strValueshow;
+            return System.Math.Round(Convert.ToDouble(strValue), 3).ToString("0.000");
         }
 
         /// <summary>
@@ -144,8 +142,7 @@ namespace SYS.Cmn
         public static string ShowMoney(object strValue)
         {
 
-            string strValueshow = System.Math.Round(Convert.ToDouble(strValue), 3).ToString("0.000");
-            return strValueshow;
+            return System.Math.Round(Convert.ToDouble(strValue), 3).ToString("0.000");
         }
 
         /// <summary>
@@ -156,7 +153,7 @@ namespace SYS.Cmn
         public static string ShowProduct_Discount(object strValue)
         {
             string strValueConvert = strValue.ToString();
-            string strDiscountValue = ""; ;
+            string strDiscountValue = "";
             //含有%，先删除百分号后计算
             if (strValueConvert.IndexOf('%') > 0)
             {
@@ -164,8 +161,7 @@ namespace SYS.Cmn
                 strDiscountValue = "%";
             }
 
-            string strValueshow = System.Math.Round(Convert.ToDouble(strValueConvert), 1).ToString("0") + strDiscountValue;
-            return strValueshow;
+            return System.Math.Round(Convert.ToDouble(strValueConvert), 1).ToString("0") + strDiscountValue;
         }
 
 
@@ -242,8 +238,7 @@ namespace SYS.Cmn
         public static string GetFormatNowDateTime(string vFormat)
         {
             DateTime dtNowTime = System.DateTime.Now;//取得服务器的当前时间
-            string vReturnValue = dtNowTime.ToString(vFormat, System.Globalization.DateTimeFormatInfo.InvariantInfo);
-            return vReturnValue;
+            return dtNowTime.ToString(vFormat, System.Globalization.DateTimeFormatInfo.InvariantInfo);
         }
         /// <summary>
         /// 定制日期格式
@@ -418,9 +413,7 @@ namespace SYS.Cmn
             System.CharEnumerator CE = moveStr.GetEnumerator();
             while (CE.MoveNext())
             {
-                byte[] value = new byte[1];
-
-                value = System.Text.Encoding.ASCII.GetBytes(CE.Current.ToString());
+                byte[] value = System.Text.Encoding.ASCII.GetBytes(CE.Current.ToString());
 
                 int num = value[0];
 
