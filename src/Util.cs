@@ -706,9 +706,9 @@ namespace SYS.Cmn
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();//实例化DES提供类
                 if (keyStr == "") keyStr = key;
                 byte[] inputByteArray = Encoding.Default.GetBytes(inputStr);//将输入字符串转为数组
-                byte[] keyBtyeArray = Encoding.Default.GetBytes(keyStr);
+                byte[] keyByteArray = Encoding.Default.GetBytes(keyStr);
                 SHA1 sha = new SHA1Managed();	//实例化散列算法提供类
-                byte[] temp = sha.ComputeHash(keyBtyeArray);	//密钥产生散列编码
+                byte[] temp = sha.ComputeHash(keyByteArray);	//密钥产生散列编码
                 skey = new byte[8];
                 siv = new byte[8];
                 for (int i = 0; i < 8; i++)
@@ -754,9 +754,9 @@ namespace SYS.Cmn
                     inputByteArray[x] = (byte)i;
                 }
 
-                byte[] keyBtyeArray = Encoding.Default.GetBytes(keyStr);
+                byte[] keyByteArray = Encoding.Default.GetBytes(keyStr);
                 SHA1 sha = new SHA1Managed();	//实例化散列算法提供类
-                byte[] temp = sha.ComputeHash(keyBtyeArray);	//密钥产生散列编码
+                byte[] temp = sha.ComputeHash(keyByteArray);	//密钥产生散列编码
                 skey = new byte[8];
                 siv = new byte[8];
                 for (int i = 0; i < 8; i++)
@@ -878,9 +878,9 @@ namespace SYS.Cmn
             //定义返回值  
             byte[] returnValue = new byte[8];
             //实例化，生成随机数对象  
-            RNGCryptoServiceProvider 加密字符串 = new RNGCryptoServiceProvider();
+            RNGCryptoServiceProvider randomGenerator = new RNGCryptoServiceProvider();
             //生成8个字节的强加密随机数  
-            加密字符串.GetBytes(returnValue);
+            randomGenerator.GetBytes(returnValue);
             //将Byte[]类型8个字节的Salt值  
             return Convert.ToBase64String(returnValue);
         }
@@ -974,14 +974,14 @@ namespace SYS.Cmn
             //                  Conversionrates  转换率
 
             double numvalue = 0.00;
-            bool blnqiut = true;
+            bool blnquit = true;
             string[] splitbage = Conversionrates.Split('|');
             int lastnum = splitbage.Length;
-            while (blnqiut && lastnum != 0)
+            while (blnquit && lastnum != 0)
             {
                 string[] splitbagezi = splitbage[lastnum - 1].Split('_');
                 numvalue += (Convert.ToDouble(quantity) * Convert.ToDouble(splitbagezi[1]));
-                blnqiut = splitbagezi[0] != Units;
+                blnquit = splitbagezi[0] != Units;
                 lastnum--;
             }
             return Convert.ToString(System.Math.Round((Convert.ToDouble(Actual_price) * numvalue), 2));
