@@ -852,10 +852,7 @@ namespace SYS.Cmn
         //创建Hash加密字符串
         public static string CreateHash(string OriginalString, PDSAHashType byteHashType, string strSaltValue)
         {
-            if (byteHashType == PDSAHashType.MD5)
-                SetHashInstance(PDSAHashType.MD5);
-            else
-                SetHashInstance(byteHashType);
+            SetHashInstance(byteHashType);
 
             bool newSalt = strSaltValue.Trim() == String.Empty;
             if (newSalt)
