@@ -1181,7 +1181,7 @@ namespace SYS.Cmn
                 vValue = 1;
                 for (int n = 0; n <= i; n++)
                 {
-                    vValue *= Convert.ToDouble(iIntList[s + n + 1]);//iInt[n+1]是右边的一个值和iInt[n]相等
+                    vValue *= iIntList[s + n + 1];//iInt[n+1]是右边的一个值和iInt[n]相等
                 }
                 result = result + ratesArray[s].Split('_')[0] + "_" + vValue + "&";
                 s++;
